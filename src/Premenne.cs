@@ -66,8 +66,8 @@ public class Premenne : MonoBehaviour
 
                     PadSkript myPadlo = GameObject.Find("Padlicka").GetComponent<PadSkript>();
                     myPadlo.AddPoint(score);
-                    ScoreUpAmount = 0;
                 }
+                ScoreUpAmount = 0;
                 lastDestroys = 0;
                 lastDestroyTime = 0;
             }

@@ -120,7 +120,8 @@ public static class Host
         foreach (string drawn in GUI.drawn) Console.WriteLine(drawn);
         foreach (GameObject go in Engine.scene)
         {
-            if (go.renderer != null && go.renderer.enabled) Console.WriteLine(go.name + " at " + go.transform.position + Look(go.renderer.material));
+            if (go.renderer != null && go.renderer.enabled) Console.WriteLine(go.name + " at " + go.transform.position + Look(go.renderer.material)
+                + (go.rigidbody != null && !go.rigidbody.isKinematic ? ", velocity " + go.rigidbody.velocity : ""));
             foreach (AudioSource a in go.GetComponents<AudioSource>().Where(a => a.isPlaying))
                 Console.WriteLine($"{go.name} plays, volume {a.volume:0.##}, pitch {a.pitch:0.##}");
         }

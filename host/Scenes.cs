@@ -200,9 +200,9 @@ public static class Scenes
         magnet.AddComponent<SkuskaMagnetu>().blipAudio = Clips(2);
         new GameObject("Premenne").AddComponent<Premenne>().ScoreUp = bonus;
 
-        for (int i = 1; i <= 4; i++)
+        for (int i = 1; i <= 14; i++)
         {
-            GameObject brick = Button("Brick" + i, -9 + 4 * i, 6, 0, 3, 1);
+            GameObject brick = i <= 4 ? Button("Brick" + i, -9 + 4 * i, 6, 0, 3, 1) : Button("Power" + (i - 4), -21.4f + 2.25f * i, 8.5f, 0, 2, 0.8f);
             brick.tag = "tehla";
             Tehlaskript tehla = brick.AddComponent<Tehlaskript>();
             tehla.powerPrefab = power;
@@ -211,13 +211,13 @@ public static class Scenes
             tehla.materialGold = new Material { name = "gold" };
             tehla.materialToBeChanged = new Material[0];
             tehla.ChanceToPowerUp = 3;
+            tehla.PowerUpTyp = i <= 4 ? 0 : i - 4;
         }
         Tehlaskript strong = GameObject.Find("Brick1").GetComponent<Tehlaskript>();
         strong.hitPoints = 2;
         strong.ToBeChange = true;
         strong.materialToBeChanged = new[] { new Material { name = "cracked" } };
         GameObject.Find("Brick2").GetComponent<Tehlaskript>().UseGold = true;
-        GameObject.Find("Brick3").GetComponent<Tehlaskript>().PowerUpTyp = 7;
 
         Obj("Fakelight", 0, 6, 1, 20, 4).tag = "Fakelighty";
         GameObject.Find("Fakelight").renderer.enabled = false;

@@ -127,7 +127,7 @@ public class LevelTests : Play
         Assert.Null(Find("Brick1"));
         Assert.Equal(1, PadSkript.score);
 
-        Do("hit Lopta Brick3", "frames 5");
+        Do("hit Lopta Power7", "frames 5");
         Assert.NotNull(GameObject.FindGameObjectWithTag("TypPowerUp7"));
 
         Tehlaskript gold = Script<Tehlaskript>("Brick2");
@@ -214,7 +214,7 @@ public class LevelTests : Play
         Assert.False(first.rigidbody.isKinematic);
         Assert.True(first.rigidbody.velocity.magnitude > 0);
 
-        Do("hit Lopta Brick3", "frames 5", "hit TypPowerUp7 Padlicka", "frames");
+        Do("hit Lopta Power7", "frames 5", "hit TypPowerUp7 Padlicka", "frames");
         Do("hit Lopta AAMAgnet");
         Assert.Equal("TrapBall", first.tag);
         Assert.True(first.rigidbody.isKinematic && Shows("Dotystart"));
@@ -281,7 +281,7 @@ public class LevelTests : Play
     {
         Level();
         Launch();
-        Do("hit Lopta Brick3", "frames 5", "hit TypPowerUp7 Padlicka");
+        Do("hit Lopta Power7", "frames 5", "hit TypPowerUp7 Padlicka");
         Do("hit Death Lopta", "frames");
         Assert.Single(GameObject.FindGameObjectsWithTag("Lopta"));
         Assert.Equal(3, PadSkript.lives);
@@ -360,7 +360,7 @@ public class LevelTests : Play
     {
         Level();
         Launch();
-        Do("hit Lopta Brick3", "frames 5", "hit TypPowerUp7 Padlicka");
+        Do("hit Lopta Power7", "frames 5", "hit TypPowerUp7 Padlicka");
         Do("key Escape", "frames");
         Assert.True(Time.timeScale == 0 && Shows("PauseMenuWin") && Find("DotykMenu").collider.enabled);
         Assert.False(Shows("Caption(Clone)"));

@@ -58,11 +58,10 @@ public abstract class Play : IDisposable
 
     protected static void Launch() => Do("key Jump", "frames");
 
-    /// <summary>Breaks Brick4 with a power-up of that type and lets it fall out.</summary>
+    /// <summary>Breaks the brick that holds a power-up of that type and lets the power-up out.</summary>
     protected static GameObject PowerUp(int type)
     {
-        Script<Tehlaskript>("Brick4").PowerUpTyp = type;
-        Do("hit Lopta Brick4", "frames 5");
+        Do("hit Lopta Power" + type, "frames 5");
         return GameObject.FindGameObjectWithTag(type < 10 ? "TypPowerUp" + type : "TypPowerUpx1");
     }
 

@@ -91,7 +91,7 @@ public static class Scenes
         Main main = camera.AddComponent<Main>();
         main.scoreboardSkin = Skin("scoreboardSkin");
         main.TexBanner = Texture("TexBanner");
-        camera.AddComponent<AudioSource>().clip = new AudioClip { name = "music" };
+        camera.AddComponent<AudioSource>();
 
         GameObject start = Button("ButtonNew", 0, 2, 0, 6, 1.5f);
         start.AddComponent<MenuStart>();

@@ -45,7 +45,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool isPlaying;
         public float volume = 1;
         public float pitch = 1;
@@ -76,7 +75,7 @@ namespace UnityEngine
         {
             float x = (point.x - Screen.width / 2f) / Screen.height * 20;
             float y = (point.y - Screen.height / 2f) / Screen.height * 20;
-            return new Ray(transform.position + new Vector3(x, y, 0), new Vector3(0, 0, 1));
+            return new Ray { origin = transform.position + new Vector3(x, y, 0) };
         }
     }
 

@@ -174,9 +174,8 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+        /// <summary>Looks along +z from origin.</summary>
+        public Vector3 origin;
     }
 
     public struct RaycastHit

@@ -30,8 +30,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public override string ToString() => name;
-
         public static void Destroy(Object obj)
         {
             if (obj) Engine.doomed.Add(obj);
@@ -109,7 +107,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine c = new Coroutine { routine = routine, owner = this };
+            Coroutine c = new Coroutine { routine = routine };
             coroutines.Add(c);
             c.Step();
             return c;
@@ -121,7 +119,6 @@ namespace UnityEngine
     public class Coroutine
     {
         internal IEnumerator routine;
-        internal MonoBehaviour owner;
         internal bool done;
         int resumeFrame;
         float resumeTime;

@@ -82,8 +82,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() where T : Component => gameObject.GetComponents<T>();
         public Component[] GetComponents(Type type) => gameObject.GetComponents(type);
-        public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
-        public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
     }
 

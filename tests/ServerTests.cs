@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -35,18 +34,21 @@ public class ServerTests : Play
         base.Dispose();
     }
 
+    /// <summary>J22's upload too: the record of a game over is the best that the next board shows.</summary>
     [Fact]
-    public void J2_BoardShowsTheServersBestForUnlockedEpisodes()
+    public void J2_J22_TheBoardShowsTheUploadedBestForUnlockedEpisodes()
     {
-        using (HttpClient client = new HttpClient())
-            client.PostAsync(address + "/save_score.php", new FormUrlEncodedContent(new Dictionary<string, string> {
-                ["myform_hash"] = "hashcode", ["myform_hra"] = "DeathMetal", ["myform_epizode"] = "1", ["myform_score"] = "500" })).Wait();
-        File.WriteAllLines(PlayerPrefs.path, new[] { "UNLOCK=2", "SCORE_E2=30" });
+        Level();
+        Launch();
+        Do("hit Lopta Brick4", "frames 40");
+        for (int life = 0; life < 3; life++) Do("hit Death Lopta", "frames");
 
+        File.WriteAllLines(PlayerPrefs.path, new[] { "UNLOCK=2", "SCORE_E2=30" });
+        Restart();
         Do("frames 90", "click ButtonNew", "frames 140");
 
         string shown = Shown();
-        Assert.Contains("label \"Best: 500\" at (275, 150, 300, 100)", shown);
+        Assert.Contains("label \"Best: 1\" at (275, 150, 300, 100)", shown);
         Assert.Contains("label \"You : 30\" at (577, 353, 300, 100)", shown);
         Assert.DoesNotContain("(275, 367, 300, 100)", shown);
     }
@@ -62,17 +64,5 @@ public class ServerTests : Play
         Restart();
         Do("frames");
         Assert.Equal("TexBanner", Find("Banner").renderer.material.mainTexture.name);
-    }
-
-    [Fact]
-    public void J22_ARecordIsSentAndTheNextBoardShowsIt()
-    {
-        Level();
-        Launch();
-        Do("hit Lopta Brick4", "frames 40");
-        for (int life = 0; life < 3; life++) Do("hit Death Lopta", "frames");
-
-        Do("click GODotykMenu", "frames 90", "click ButtonNew", "frames 140");
-        Assert.Contains("label \"Best: 1\" at (275, 150, 300, 100)", Shown());
     }
 }

@@ -20,6 +20,7 @@ public class Posun : MonoBehaviour {
 	int posuvatkox = 0;
 	int posuvatkoy = 0;
 	int StavPosunu = 0;
+	int cakajuce = 0;
 	
 	// Use this for initialization
 	public AudioClip[] blipAudio ;
@@ -46,15 +47,17 @@ public class Posun : MonoBehaviour {
 		IEnumerator pauza(float p) {
 		// StavPosunu keeps an object from being counted twice while a slide is already pending or
 		// running.
-		if (StavPosunu == 0)
+		if (StavPosunu == 0 && cakajuce == 0)
 		{
 		Main.Posuvanie += 1;
 		Debug.Log("Priratane" + Main.Posuvanie);
 		}
+		cakajuce += 1;
 		// A delay of 0 falls back to PauseLength.
 		if (p == 0)
 		p = PauseLength ;
 		yield return new WaitForSeconds(p);
+		cakajuce -= 1;
 		 posuvatkox = 1;
 		 posuvatkoy = 1;
 		 StavPosunu = 1 ;
@@ -66,12 +69,14 @@ public class Posun : MonoBehaviour {
 		}
 		
 			IEnumerator pauza2(float p) {
-				if (StavPosunu == 0)
+				if (StavPosunu == 0 && cakajuce == 0)
 		{
 		Main.Posuvanie += 1;
 		Debug.Log("Priratane" + Main.Posuvanie);
 		}
+		cakajuce += 1;
 		yield return new WaitForSeconds(p);
+		cakajuce -= 1;
 		 posuvatkox = 2;
 		 posuvatkoy = 2;
 		 	StavPosunu = 2 ;
@@ -189,8 +194,8 @@ public class Posun : MonoBehaviour {
 		
 		
 		
-		// Decrements the count only after both axes have stopped.
-		if (posuvatkox == 0 && posuvatkoy == 0 && StavPosunu != 0)
+		// Decrements the count only after both axes have stopped and no delayed slide still waits.
+		if (posuvatkox == 0 && posuvatkoy == 0 && StavPosunu != 0 && cakajuce == 0)
 		{
 		Main.Posuvanie -= 1 ;
 		StavPosunu = 0;

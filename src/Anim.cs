@@ -68,8 +68,8 @@ void SetSpriteAnimation(int colCount, int rowCount, int rowNumber, int colNumber
     {
 			// Calculate index
 			 int index = (int)((Time.time-timexPrefix) * fps);
-			// Repeat when exhausting all cells
-			 index = index % totalCells;
+			// Repeat when exhausting all cells; a one-shot stops at its last cell
+			 index = loopAnim ? index % totalCells : Mathf.Min(index, totalCells - 1);
 			 
 			 //End aanimation
 			 

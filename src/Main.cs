@@ -228,12 +228,17 @@ public class Main : MonoBehaviour
 		yield return ww; // Waits until the download is done
         if (ww.error != null) {
             print(ww.error);
+            ww.Dispose();
 		} else {
 			formText = ww.text;
               
-			// The server reply is expected to hold at least four values split by '-'; fewer throws
-			// an index error.
+			// The server reply is expected to hold at least four values split by '-'; with fewer
+			// the best scores keep their previous values too.
 			string[] playerData = formText.Split("-"[0]);
+			if (playerData.Length < 4) {
+				ww.Dispose();
+				yield break;
+			}
 			
 			string e1 = playerData[0].ToString();
 			string e2 = playerData[1].ToString();

@@ -187,6 +187,7 @@ void OnGUI () {
 			if(download.error != null) 
 				{
 					print(download.error);
+					download.Dispose();
 				} else {
 					string isok = download.text;
 					Debug.Log(isok);

@@ -721,7 +721,8 @@ public class PadSkript : MonoBehaviour {
 						tap.collider.enabled = true ;
 
                     }
-
+                    // One bounce and one catch a hit, however many contact points it has.
+                    break;
                 }
                 
                 else

@@ -24,11 +24,13 @@ public class SkuskaUrychlovaca : MonoBehaviour {
                 }
                 else { AudioSource.PlayClipAtPoint(blipAudio[0], transform.position); }
                 
-                // Boost: pushes the ball along its own velocity with 40 times its size.
+                // Boost: pushes the ball along its own velocity with 40 times its size, once a hit
+                // however many contact points it has.
                 GameObject lopta = contact.otherCollider.gameObject;
 
                 Vector3 pohyb = lopta.rigidbody.velocity;
                 lopta.rigidbody.AddForce(pohyb.x*40,pohyb.y*40,pohyb.z *40);
+                break;
             }
         }
     }

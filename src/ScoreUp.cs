@@ -40,7 +40,7 @@ public class scoreUp : MonoBehaviour {
         float rs = Screen.width / originalWidth;
         // The GUI matrix is shared, so it is saved and restored after drawing.
         Matrix4x4 svedMatrix = GUI.matrix;
-        GUI.matrix = Matrix4x4.TRS(new Vector3((rs - scale.y) / (2 * originalWidth), 0f, 0f), Quaternion.identity, scale);
+        GUI.matrix = Matrix4x4.TRS(new Vector3((rs - scale.y) / 2f * originalWidth, 0f, 0f), Quaternion.identity, scale);
         if(Time.timeScale != 0)
         {
         if(this.UseTyp == 1)

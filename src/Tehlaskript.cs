@@ -63,7 +63,7 @@ public class Tehlaskript : MonoBehaviour
     void OnCollisionEnter(Collision col)
     {
 		hitPoints--;
-			if (hitPoints >= 1 && materialToBeChanged.Length != 0 && ToBeChange == true)
+			if (hitPoints >= 1 && materialToBeChanged.Length != 0 && ToBeChange == true && startnum > 0)
             {
                 print(">>" + startnum);
                 gameObject.renderer.material = materialToBeChanged[startnum - 1];

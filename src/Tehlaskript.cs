@@ -99,7 +99,9 @@ public class Tehlaskript : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
        
-        // In fire mode any trigger contact destroys the brick and spawns an explosion.
+        // In fire mode any trigger contact destroys the brick and spawns an explosion; a second
+        // contact before it is gone finds it dead already.
+        if (hitPoints <= 0) return;
         hitPoints = 0;
         vybuchovat = true;
         Die();

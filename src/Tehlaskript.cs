@@ -67,6 +67,8 @@ public class Tehlaskript : MonoBehaviour
             {
                 print(">>" + startnum);
                 gameObject.renderer.material = materialToBeChanged[startnum - 1];
+                // A running gold ends on the damage look, not on the one from before the hit.
+                zalmat = materialToBeChanged[startnum - 1];
 				startnum--;
              }
         if (hitPoints <= 0)

@@ -214,7 +214,6 @@ public class Main : MonoBehaviour
 	  
 	private IEnumerator GetWWWScore(string Epizode) 
 	{
-		string formText = "";
 		WWWForm form = new WWWForm(); //here you create a new form connection
         
         // The POST fields are the hash, the game name and the episode number.
@@ -230,26 +229,19 @@ public class Main : MonoBehaviour
             print(ww.error);
             ww.Dispose();
 		} else {
-			formText = ww.text;
-              
 			// The server reply is expected to hold at least four values split by '-'; with fewer
 			// the best scores keep their previous values too.
-			string[] playerData = formText.Split("-"[0]);
+			string[] playerData = ww.text.Split('-');
 			if (playerData.Length < 4) {
 				ww.Dispose();
 				yield break;
 			}
 			
-			string e1 = playerData[0].ToString();
-			string e2 = playerData[1].ToString();
-			string e3 = playerData[2].ToString();
-			string e4 = playerData[3].ToString();
-			
 			// A value that does not parse sets that best score to 0.
-			int.TryParse(e1, out SCORE_BEST_Episode1);
-			int.TryParse(e2, out SCORE_BEST_Episode2);
-			int.TryParse(e3, out SCORE_BEST_Episode3);
-			int.TryParse(e4, out SCORE_BEST_Episode4);
+			int.TryParse(playerData[0], out SCORE_BEST_Episode1);
+			int.TryParse(playerData[1], out SCORE_BEST_Episode2);
+			int.TryParse(playerData[2], out SCORE_BEST_Episode3);
+			int.TryParse(playerData[3], out SCORE_BEST_Episode4);
 			
 
 			ww.Dispose();

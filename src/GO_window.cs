@@ -142,7 +142,7 @@ void OnGUI () {
 			scale.z = 1f;
 		
 			 float scaleX =  Screen.width / originalWidth;
-			 Matrix4x4 svm = GUI.matrix;
+			 Matrix4x4 savedMatrix = GUI.matrix;
     		GUI.matrix = Matrix4x4.TRS(new Vector3((scaleX - scale.y) / 2f * originalWidth, 0, 0), Quaternion.identity, scale);
 		GUI.skin = gameoverSkin;
 		     
@@ -167,7 +167,7 @@ void OnGUI () {
         	GUI.Label(new Rect(530, 323,190, 100), "" + PadSkript.score);
 	
 	// The matrix is put back so other GUI drawing is not scaled.
-	GUI.matrix = svm;
+	GUI.matrix = savedMatrix;
 		}
 	}
 

@@ -147,7 +147,7 @@ public class Main : MonoBehaviour
 			scale.z = 1;
 			float wantedWidth  = Screen.width/originalWidth;
 			
-			Matrix4x4 svedMatrix = GUI.matrix;
+			Matrix4x4 savedMatrix = GUI.matrix;
 			GUI.matrix = Matrix4x4.TRS(new Vector3((wantedWidth - scale.y)/2 * originalWidth, 0, 0), Quaternion.identity, scale);
 			  
 			GUI.skin = scoreboardSkin;  // assigning the skin.
@@ -208,7 +208,7 @@ public class Main : MonoBehaviour
 		  
 		  
 		  // Restores the matrix so other OnGUI code is not drawn with this scaling.
-		  GUI.matrix = svedMatrix;
+		  GUI.matrix = savedMatrix;
 		}  
     }			
 	  

@@ -411,7 +411,7 @@ public class PadSkript : MonoBehaviour {
 
 
               float scaleX = Screen.width/originalWidth;
-        Matrix4x4 svk = GUI.matrix ;
+        Matrix4x4 savedMatrix = GUI.matrix ;
         
 
       GUI.matrix = Matrix4x4.TRS(new Vector3((scaleX - scale.y)/ 2f * originalWidth, 0, 0), Quaternion.identity, scale);
@@ -447,7 +447,7 @@ public class PadSkript : MonoBehaviour {
 			}
        
         // Restores the GUI matrix so other OnGUI callers are not affected by this scaling.
-        GUI.matrix =  svk;
+        GUI.matrix =  savedMatrix;
     }
 
 

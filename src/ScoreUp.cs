@@ -37,10 +37,10 @@ public class scoreUp : MonoBehaviour {
         }
         // Scales by screen height against a 1024 x 768 layout so the text keeps its proportions.
         Vector3 scale = new Vector3(Screen.height / originalHeight, Screen.height / originalHeight, 1.0f);
-        float rs = Screen.width / originalWidth;
+        float scaleX = Screen.width / originalWidth;
         // The GUI matrix is shared, so it is saved and restored after drawing.
-        Matrix4x4 svedMatrix = GUI.matrix;
-        GUI.matrix = Matrix4x4.TRS(new Vector3((rs - scale.y) / 2f * originalWidth, 0f, 0f), Quaternion.identity, scale);
+        Matrix4x4 savedMatrix = GUI.matrix;
+        GUI.matrix = Matrix4x4.TRS(new Vector3((scaleX - scale.y) / 2f * originalWidth, 0f, 0f), Quaternion.identity, scale);
         if(Time.timeScale != 0)
         {
         if(this.UseTyp == 1)
@@ -51,7 +51,7 @@ public class scoreUp : MonoBehaviour {
             GUI.skin = customSkin3;
         GUI.Label(new Rect(X, Y, 250, 100), Text);
         }
-        GUI.matrix = svedMatrix; 
+        GUI.matrix = savedMatrix; 
     }
 
     // Update is called once per frame

@@ -39,30 +39,28 @@ public class Premenne : MonoBehaviour
                 {
                     int score = ScoreUpAmount * lastDestroys;
             
-                    Vector3 spawnPos = ScoreUpPosition;
-                    var scoreUp = Instantiate(ScoreUp, spawnPos, Quaternion.identity) as GameObject;
-                    scoreUp scorescore = scoreUp.GetComponent<scoreUp>();
-                    var pos = spawnPos;
-                    scorescore.DX = 0;
-                    scorescore.DY = -10;
+                    var scoreUp = Instantiate(ScoreUp, ScoreUpPosition, Quaternion.identity) as GameObject;
+                    scoreUp label = scoreUp.GetComponent<scoreUp>();
+                    label.DX = 0;
+                    label.DY = -10;
                     // World position maps roughly to screen pixels with fixed factors, 35 per unit
                     // across and 40 per unit down.
-                    scorescore.X = Screen.width / 2 + pos.x * 35;
-                    scorescore.Y = Screen.height / 2 - pos.y * 40;
-                    scorescore.Text = "+ " + score.ToString();
-                    scorescore.Timeout = 2;
-                    scorescore.UseTyp = 3;
+                    label.X = Screen.width / 2 + ScoreUpPosition.x * 35;
+                    label.Y = Screen.height / 2 - ScoreUpPosition.y * 40;
+                    label.Text = "+ " + score;
+                    label.Timeout = 2;
+                    label.UseTyp = 3;
                     // Skin tiers: below 500 uses 1, below 2000 uses 2, otherwise 3.
                     if (score < 2000)
                     {
-                        scorescore.UseTyp = 2;
+                        label.UseTyp = 2;
                     }
                     if (score < 500)
                     {
-                        scorescore.UseTyp = 1;
+                        label.UseTyp = 1;
                     }
 
-                    scorescore.init = true;
+                    label.init = true;
 
                     PadSkript myPadlo = GameObject.Find("Padlicka").GetComponent<PadSkript>();
                     myPadlo.AddPoint(score);

@@ -83,16 +83,16 @@ public class PadSkript : MonoBehaviour {
             obj.collider.enabled = false;
 
             }
-        GameObject[] ball = GameObject.FindGameObjectsWithTag("TrapBall");
-        foreach (GameObject ob in ball)
+        GameObject[] lopty = GameObject.FindGameObjectsWithTag("TrapBall");
+        foreach (GameObject lopta in lopty)
         {
-			if (ob.rigidbody.isKinematic)
-				ob.rigidbody.isKinematic = false;
-	        ob.tag = "Lopta";
+			if (lopta.rigidbody.isKinematic)
+				lopta.rigidbody.isKinematic = false;
+	        lopta.tag = "Lopta";
 	        Vector3 pov = SkuskaMagnetu.zrychlenie;
 	        // Every trapped ball is pushed along SkuskaMagnetu.zrychlenie scaled by 50, and
 	        // retagged "Lopta" so the paddle treats it as a live ball again.
-	        ob.rigidbody.AddForce(pov.x * 50, pov.y * 50, pov.z * 50);
+	        lopta.rigidbody.AddForce(pov.x * 50, pov.y * 50, pov.z * 50);
         }
         
         if (Main.SETTING_Sound)
@@ -150,7 +150,7 @@ public class PadSkript : MonoBehaviour {
 
 		
 		GameObject nextlevelt = GameObject.Find("NextDotykMenu");
-		GameObject pauset = GameObject.Find("NextDotykBack");
+		GameObject nextbackt = GameObject.Find("NextDotykBack");
 		GameObject yest = GameObject.Find("NextDotykYes") ;
 		GameObject not = GameObject.Find("NextDotykNo");
 		GameObject plane = GameObject.Find("PlaneClear") ;
@@ -162,12 +162,12 @@ public class PadSkript : MonoBehaviour {
 
 		yest.collider.enabled = false ;
 		not.collider.enabled = false ;
-		pauset.collider.enabled = false ;
+		nextbackt.collider.enabled = false ;
 		nextlevelt.collider.enabled = false ;
 		
 		yest.renderer.enabled = false ;
 		not.renderer.enabled = false ;
-		pauset.renderer.enabled = false ;
+		nextbackt.renderer.enabled = false ;
 		nextlevelt.renderer.enabled = false ;
 		
 		
@@ -320,40 +320,40 @@ public class PadSkript : MonoBehaviour {
         // Clears power-up pickups tagged TypPowerUp1 through TypPowerUp9, plus TypPowerUpx1 below.
         for (int i = 1 ; i<=9 ; i++)
 		{
-		GameObject[] qball = GameObject.FindGameObjectsWithTag("TypPowerUp" + i.ToString());
-        foreach (GameObject knick in qball)
-        Destroy(knick);	
+		GameObject[] powerups = GameObject.FindGameObjectsWithTag("TypPowerUp" + i);
+        foreach (GameObject power in powerups)
+        Destroy(power);	
         }
         
-        GameObject[] qball2 = GameObject.FindGameObjectsWithTag("TypPowerUpx1");
-        foreach (GameObject knick2 in qball2)
-        Destroy(knick2);	
+        GameObject[] powerups2 = GameObject.FindGameObjectsWithTag("TypPowerUpx1");
+        foreach (GameObject power in powerups2)
+        Destroy(power);	
         
 
          
         GameObject[] lopty = GameObject.FindGameObjectsWithTag("Lopta");
-        foreach (GameObject knick in lopty)
+        foreach (GameObject lopta in lopty)
         {
         // Throws if a "Lopta" ball has no ParticleSkript child.
-        ParticleSkript ps = knick.GetComponentInChildren<ParticleSkript>();
+        ParticleSkript ps = lopta.GetComponentInChildren<ParticleSkript>();
         ps.FireStop();
-        knick.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+        lopta.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 		}
 
 		
  
 
 		       GameObject[] fakes = GameObject.FindGameObjectsWithTag("Fakelighty");
-        foreach (GameObject knick in fakes)
+        foreach (GameObject light in fakes)
         	
-        	knick.renderer.enabled = false;
+        	light.renderer.enabled = false;
         
         	
         
         GameObject[] tehly = GameObject.FindGameObjectsWithTag("tehla");
-        foreach (GameObject knick in tehly)
+        foreach (GameObject tehla in tehly)
         {
-        	Tehlaskript tsk = knick.GetComponent<Tehlaskript>();
+        	Tehlaskript tsk = tehla.GetComponent<Tehlaskript>();
         	tsk.StopTrigger();
 		}
 		
@@ -456,9 +456,9 @@ public class PadSkript : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Tab))
 		{
 		GameObject[] tehly = GameObject.FindGameObjectsWithTag("tehla");
-        foreach (GameObject knick in tehly)
+        foreach (GameObject tehla in tehly)
         {
-        	Tehlaskript tsk = knick.GetComponentInChildren<Tehlaskript>();
+        	Tehlaskript tsk = tehla.GetComponentInChildren<Tehlaskript>();
         	tsk.Die();
 		}
 		}
@@ -575,13 +575,13 @@ public class PadSkript : MonoBehaviour {
         {
         
         GameObject[] lopty = GameObject.FindGameObjectsWithTag("TrapBall");
-        foreach (GameObject knick in lopty)
+        foreach (GameObject lopta in lopty)
         {	
-			if (knick.rigidbody.isKinematic)
-				knick.rigidbody.isKinematic = false;
-	        knick.tag = "Lopta";
+			if (lopta.rigidbody.isKinematic)
+				lopta.rigidbody.isKinematic = false;
+	        lopta.tag = "Lopta";
 	        Vector3 pov = SkuskaMagnetu.zrychlenie;
-	        knick.rigidbody.AddForce(pov.x * 50, pov.y * 50, pov.z * 50);
+	        lopta.rigidbody.AddForce(pov.x * 50, pov.y * 50, pov.z * 50);
         	if (atachedBall == null && magnetBall == null)
         	StartTouched = false ;
 		GameObject tap = GameObject.Find("Dotystart") ;
@@ -591,10 +591,9 @@ public class PadSkript : MonoBehaviour {
         }
         if (atachedBall)
         {
-            Rigidbody gg = atachedBall.rigidbody;
             // The attached ball rides just above the paddle, offset by its own height plus 0.1.
             float pol = atachedBall.transform.localScale.y + 0.1f;
-            gg.position = transform.position + new Vector3(0, pol, 0);
+            atachedBall.rigidbody.position = transform.position + new Vector3(0, pol, 0);
 
             if (Input.GetButtonDown("Jump") || StartTouched)
             {
@@ -615,8 +614,7 @@ public class PadSkript : MonoBehaviour {
         {
             if (magnetBall)
             {
-                Rigidbody gg = magnetBall.rigidbody;
-                gg.position = transform.position - magnetVector;
+                magnetBall.rigidbody.position = transform.position - magnetVector;
                 if (Input.GetButtonDown("Jump") || StartTouched)
                 {
                 	StartTouched = false ;

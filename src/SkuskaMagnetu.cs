@@ -41,8 +41,7 @@ public class SkuskaMagnetu : MonoBehaviour {
                         lopta.rigidbody.isKinematic = false;
                     }
                     lopta.tag = "Lopta";
-                    Vector3 zrych = zrychlenie;
-                    lopta.rigidbody.AddForce(zrych.x * 50, zrych.y * 50, zrych.z * 50);
+                    lopta.rigidbody.AddForce(zrychlenie.x * 50, zrychlenie.y * 50, zrychlenie.z * 50);
                 }
                 trapBall = contact.otherCollider.gameObject;
                 // The velocity is stored before the body goes kinematic, since it is used later

@@ -97,15 +97,15 @@ public class DeathSkript : MonoBehaviour {
 	void novyEnd(){
 		PadSkript pad = GameObject.Find ("Padlicka").GetComponent<PadSkript>();
 		pad.ClearBall();
-		GameObject[] ball = GameObject.FindGameObjectsWithTag("Lopta");
-        foreach (GameObject ss in ball) {
+		GameObject[] lopty = GameObject.FindGameObjectsWithTag("Lopta");
+        foreach (GameObject lopta in lopty) {
 		
-		ParticleSkript ClickUpWall =  ss.GetComponentInChildren<ParticleSkript>();
-		ClickUpWall.FireStop();
+		ParticleSkript particleskript =  lopta.GetComponentInChildren<ParticleSkript>();
+		particleskript.FireStop();
 		
 		// Balls go back to normal size and paddle width back to 5 so the end screen shows no
 		// power-up effects.
-		ss.transform.localScale = new Vector3(0.7F, 0.7F, 0.7F);
+		lopta.transform.localScale = new Vector3(0.7F, 0.7F, 0.7F);
 		}
 		
 		

@@ -151,16 +151,16 @@ public class PowerupSkript : MonoBehaviour
             GameObject[] loptas = GameObject.FindGameObjectsWithTag("Lopta");
             foreach (var lopta in loptas)
             {
-                Vector3 scaleX = lopta.transform.localScale;
+                Vector3 scale = lopta.transform.localScale;
                 // Balls shrink by 0.2 on every axis, but only if the new x stays above 0.3;
                 // otherwise that ball is left as is.
-                scaleX.x -= 0.2f;
-                if (scaleX.x > 0.3)
+                scale.x -= 0.2f;
+                if (scale.x > 0.3)
                 {
-                    scaleX.y -= 0.2f;
-                    scaleX.z -= 0.2f;
+                    scale.y -= 0.2f;
+                    scale.z -= 0.2f;
 
-                    lopta.transform.localScale = scaleX;
+                    lopta.transform.localScale = scale;
                 }
             }
              TextPowerUp(2);
@@ -172,14 +172,14 @@ public class PowerupSkript : MonoBehaviour
               GameObject[] loptas = GameObject.FindGameObjectsWithTag("Lopta");
               foreach (var lopta in loptas)
               {
-                  Vector3 scaleX = lopta.transform.localScale;
-                  scaleX.x += 0.2f;
-                  scaleX.z += 0.2f;
-                  scaleX.y += 0.2f;
+                  Vector3 scale = lopta.transform.localScale;
+                  scale.x += 0.2f;
+                  scale.z += 0.2f;
+                  scale.y += 0.2f;
                   // Balls grow by 0.2 only while the new x stays under 1.2.
-                  if (scaleX.x < 1.2f)
+                  if (scale.x < 1.2f)
                   {
-                      lopta.transform.localScale = scaleX;
+                      lopta.transform.localScale = scale;
                   }
               }
               TextPowerUp(3);
@@ -251,10 +251,10 @@ public class PowerupSkript : MonoBehaviour
 
                  }
                 
-				 GameObject[] tehlicky = GameObject.FindGameObjectsWithTag("Fakelighty");
-                 foreach (var tehlicka in tehlicky)
+				 GameObject[] fakelight = GameObject.FindGameObjectsWithTag("Fakelighty");
+                 foreach (var light in fakelight)
                  {
-                     tehlicka.renderer.enabled = true;
+                     light.renderer.enabled = true;
 
                  }
                  GameObject[] bricks = GameObject.FindGameObjectsWithTag("tehla");

@@ -120,8 +120,8 @@ public class Tehlaskript : MonoBehaviour
         if (atachedPower)
         {
 			
-            PowerupSkript PowerupSkript = atachedPower.GetComponent<PowerupSkript>();
-			PowerupSkript.pointValue = 15;
+            PowerupSkript powerupskript = atachedPower.GetComponent<PowerupSkript>();
+			powerupskript.pointValue = 15;
             atachedPower.rigidbody.position = new Vector3(transform.position.x, transform.position.y, -0.2f);
             atachedPower.rigidbody.AddForce(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(100, 400) , 0);
             int number = UnityEngine.Random.Range(1, 11); 
@@ -134,7 +134,7 @@ public class Tehlaskript : MonoBehaviour
             {
                 number = this.PowerUpTyp;
             }
-             PowerupSkript.curentCell = number - 1;
+             powerupskript.curentCell = number - 1;
              // Types 1 to 9 use TypPowerUpN; 10 and above become TypPowerUpx1 and so on.
              if(number <10)
              {

@@ -28,14 +28,14 @@ void Update () {
 			
 				Ray pos = Camera.main.ScreenPointToRay (t.position);
 				
-				RaycastHit hite;
+				RaycastHit hit;
 				
 				
-				if (Physics.Raycast(pos, out hite)) {
+				if (Physics.Raycast(pos, out hit)) {
 				// The left and right pads get every held frame so the paddle keeps moving; other
 				// objects only get a touch as it starts.
-				if (hite.transform.gameObject == dotykeLeft || hite.transform.gameObject == dotykeRight || t.phase == TouchPhase.Began) {
-                        hite.transform.SendMessage("OnMouseDown");
+				if (hit.transform.gameObject == dotykeLeft || hit.transform.gameObject == dotykeRight || t.phase == TouchPhase.Began) {
+                        hit.transform.SendMessage("OnMouseDown");
 						}
 				}
 
@@ -59,9 +59,9 @@ void Update () {
 		}
 		
 		void OnMouseDown(){
-		GameObject padddle= GameObject.Find("Padlicka");
+		GameObject paddle= GameObject.Find("Padlicka");
 		// Step is PadSpeed times frame time, so the speed does not depend on frame rate.
-		padddle.transform.Translate(-PadSkript.PadSpeed*Time.deltaTime*1,0,0);
+		paddle.transform.Translate(-PadSkript.PadSpeed*Time.deltaTime*1,0,0);
 		}
 		
 		

@@ -12,9 +12,9 @@ void Update () {
 void OnMouseDown(){
 	
 	
-	GameObject padddle= GameObject.Find("Padlicka");
+	GameObject paddle= GameObject.Find("Padlicka");
 	// Same step as the left pad, to the right.
-	padddle.transform.Translate(PadSkript.PadSpeed*Time.deltaTime*1,0,0);
+	paddle.transform.Translate(PadSkript.PadSpeed*Time.deltaTime*1,0,0);
 	
 	}
 	

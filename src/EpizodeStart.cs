@@ -43,15 +43,15 @@ void Update () {
 			if ( Main.Posuvanie == 0 && Main.UNLOCK_Episode >= EpizodeNum) {
 
 			Main.Select_epizodes = 2;
-			Posun scriptname = GameObject.Find("ButtonEpisode1").GetComponent<Posun>();
-		scriptname.Zasun (0.2f);
-		Posun scriptname2 = GameObject.Find("ButtonEpisode3").GetComponent<Posun>();
-		scriptname2.Zasun (0.15f);
+			Posun pos11 = GameObject.Find("ButtonEpisode1").GetComponent<Posun>();
+		pos11.Zasun (0.2f);
+		Posun pos13 = GameObject.Find("ButtonEpisode3").GetComponent<Posun>();
+		pos13.Zasun (0.15f);
 
-		Posun scriptname3 = GameObject.Find("ButtonEpisode2").GetComponent<Posun>();
-		scriptname3.Zasun (0.01f);
-		Posun scriptname4 = GameObject.Find("ButtonEpisode4").GetComponent<Posun>();
-		scriptname4.Zasun (0.01f);
+		Posun pos12 = GameObject.Find("ButtonEpisode2").GetComponent<Posun>();
+		pos12.Zasun (0.01f);
+		Posun pos14 = GameObject.Find("ButtonEpisode4").GetComponent<Posun>();
+		pos14.Zasun (0.01f);
 
 		
 	
@@ -60,8 +60,8 @@ void Update () {
 			
 			
 			StartCoroutine ( pauza ());
-			Posun scriptname5 = GameObject.Find("ButtonBack").GetComponent<Posun>();
-		scriptname5.Zasun (0.01f);
+			Posun pos15 = GameObject.Find("ButtonBack").GetComponent<Posun>();
+		pos15.Zasun (0.01f);
 			
 			
 				

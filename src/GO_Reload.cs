@@ -12,8 +12,8 @@ void Update () {
 	
 void OnMouseDown(){
 	
-	DeathSkript scriptname = GameObject.Find("Death").GetComponent<DeathSkript>();
-	scriptname.PlayVictoryStop();
+	DeathSkript death = GameObject.Find("Death").GetComponent<DeathSkript>();
+	death.PlayVictoryStop();
 	
 	GameObject window = GameObject.Find("Game_over_window");
 	window.renderer.enabled = false;

@@ -30,8 +30,8 @@ public class GO_menuback : MonoBehaviour {
 		
 		// Game end and victory music are cleared before the menu loads.
 		Premenne.GameEnd = false;
-		DeathSkript scriptname = GameObject.Find("Death").GetComponent<DeathSkript>();
-		scriptname.PlayVictoryStop();
+		DeathSkript death = GameObject.Find("Death").GetComponent<DeathSkript>();
+		death.PlayVictoryStop();
 		
 		
 		Application.LoadLevel("menu1");

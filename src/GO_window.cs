@@ -90,8 +90,8 @@ Premenne.lastDestroyTime = 0f;
 // A pending score bonus is added before the saved and shown values are worked out.
 if (Premenne.ScoreUpAmount != 0) PadSkript.score += Premenne.ScoreUpAmount;
 
-	DeathSkript scriptname = GameObject.Find("Death").GetComponent<DeathSkript>();
-	scriptname.PlayVictoryStart();
+	DeathSkript death = GameObject.Find("Death").GetComponent<DeathSkript>();
+	death.PlayVictoryStart();
 	
 	renderer.enabled = true;
 

@@ -71,15 +71,15 @@ public class AnimButton : MonoBehaviour {
 		if (SwitchType == 2) {
 		if (jestlacene == 0) {
 				Main.SETTING_Tilt = false;
-				AnimButton at = GameObject.Find("ButtonTouch").GetComponent<AnimButton>();
-				at.Bon();
+				AnimButton buttonTouch = GameObject.Find("ButtonTouch").GetComponent<AnimButton>();
+				buttonTouch.Bon();
 				
 				PlayerPrefs.SetInt("TILT", 0);
 			}
 			if (jestlacene == 1) {
 				Main.SETTING_Tilt = true;
-				AnimButton buttonScript = GameObject.Find("ButtonTouch").GetComponent<AnimButton>();
-				buttonScript.Boff();
+				AnimButton buttonTouch = GameObject.Find("ButtonTouch").GetComponent<AnimButton>();
+				buttonTouch.Boff();
 				PlayerPrefs.SetInt("TILT", 1);
 				
 			
@@ -92,16 +92,16 @@ public class AnimButton : MonoBehaviour {
 				if (jestlacene == 0) {
 				// A touch button switched off turns tilt on, mirroring type 2.
 				Main.SETTING_Tilt = true;
-				AnimButton ac = GameObject.Find("ButtonAcc").GetComponent<AnimButton>();
-				ac.Bon();
+				AnimButton buttonAcc = GameObject.Find("ButtonAcc").GetComponent<AnimButton>();
+				buttonAcc.Bon();
 				
 				
 				PlayerPrefs.SetInt("TILT", 1);
 				}
 				if (jestlacene == 1) {
 				Main.SETTING_Tilt = false;
-				AnimButton ax = GameObject.Find("ButtonAcc").GetComponent<AnimButton>();
-				ax.Boff();
+				AnimButton buttonAcc = GameObject.Find("ButtonAcc").GetComponent<AnimButton>();
+				buttonAcc.Boff();
 				PlayerPrefs.SetInt("TILT", 0);
 				
 				}

@@ -41,22 +41,22 @@ public class PauseGame : MonoBehaviour {
 			{
 			Time.timeScale = 1 ;
 			
-			GameObject x = GameObject.Find("PauseMenuWin") ;
-		    GameObject xt = GameObject.Find("DotykMenu");
+			GameObject pause = GameObject.Find("PauseMenuWin") ;
+		    GameObject menut = GameObject.Find("DotykMenu");
 		    GameObject plane = GameObject.Find("PlaneClear") ;
 		    
 		    GameObject backt = GameObject.Find("DotykBack");
 
-		     x.renderer.enabled = false ;
+		     pause.renderer.enabled = false ;
 		     plane.renderer.enabled = false ;
 			
 			backt.collider.enabled = false ;
-			xt.collider.enabled = false ;
+			menut.collider.enabled = false ;
 			
 		   
 			
 			backt.renderer.enabled = false ;
-			xt.renderer.enabled = false ;
+			menut.renderer.enabled = false ;
 			
 			// Resuming also hides the next-level Yes/No buttons, which opening the pause menu
 			// never shows.

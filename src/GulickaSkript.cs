@@ -103,9 +103,9 @@ if (contact.otherCollider.gameObject.tag != "tehla") {
 		}
          public void Die() {
          GameObject jehoPaddle = GameObject.Find ("Padlicka");
-		 PadSkript PLaddle = jehoPaddle.GetComponent<PadSkript>();
+		 PadSkript myPadlo = jehoPaddle.GetComponent<PadSkript>();
 		 // The life is taken before the ball is destroyed; the paddle object must be present.
-		 PLaddle.LoseLife();
+		 myPadlo.LoseLife();
 
         Destroy (gameObject);
 		Debug.Log("Destroy ball"); 

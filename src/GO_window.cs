@@ -33,7 +33,7 @@ public class GO_window : MonoBehaviour {
 				}
 				if (PadSkript.score > Main.SCORE_BEST_Episode1) {
 						// save score
-						StartCoroutine(SaveS(sEpisode));
+						StartCoroutine(SaveScore(sEpisode));
 					
 					}
 			}
@@ -46,7 +46,7 @@ public class GO_window : MonoBehaviour {
 				}
 				if (PadSkript.score > Main.SCORE_BEST_Episode2) {
 						// save score
-						StartCoroutine(SaveS(sEpisode));
+						StartCoroutine(SaveScore(sEpisode));
 					
 					}
 			}
@@ -59,7 +59,7 @@ public class GO_window : MonoBehaviour {
 				}
 				if (PadSkript.score > Main.SCORE_BEST_Episode3) {
 						// save score
-						StartCoroutine(SaveS(sEpisode));
+						StartCoroutine(SaveScore(sEpisode));
 					
 					}
 			}
@@ -73,7 +73,7 @@ public class GO_window : MonoBehaviour {
 				}
 				if (PadSkript.score > Main.SCORE_BEST_Episode4) {
 						// save score
-						StartCoroutine(SaveS(sEpisode));
+						StartCoroutine(SaveScore(sEpisode));
 					
 					}
 			}
@@ -172,7 +172,7 @@ void OnGUI () {
 	}
 
 		
-	IEnumerator SaveS( string Epizode ){
+	IEnumerator SaveScore( string Epizode ){
 		WWWForm form = new WWWForm();
             form.AddField("myform_hash", hash);
             form.AddField("myform_hra", hra);
@@ -189,8 +189,7 @@ void OnGUI () {
 					print(download.error);
 					download.Dispose();
 				} else {
-					string isok = download.text;
-					Debug.Log(isok);
+					Debug.Log(download.text);
 					download.Dispose();
 					
 				}

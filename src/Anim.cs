@@ -16,7 +16,7 @@ public class Anim : MonoBehaviour {
 	public bool loopAnim;
 	bool playAnim ;
 	
-	 float timexPrefix;
+	 float startTime;
 	
 	public bool blaster;
 	private AudioSource audioBlast;
@@ -40,7 +40,7 @@ void Start () {
 
 	public void StartAnim(){
 		playAnim = true;
-		timexPrefix = Time.time;
+		startTime = Time.time;
 		
 		if (blaster && Main.SETTING_Sound) {
 		audioBlast.Play();
@@ -67,7 +67,7 @@ void Update () {
 void SetSpriteAnimation(int colCount, int rowCount, int rowNumber, int colNumber, int totalCells, int fps)
     {
 			// Calculate index
-			 int index = (int)((Time.time-timexPrefix) * fps);
+			 int index = (int)((Time.time-startTime) * fps);
 			// Repeat when exhausting all cells; a one-shot stops at its last cell
 			 index = loopAnim ? index % totalCells : Mathf.Min(index, totalCells - 1);
 			 

@@ -27,7 +27,7 @@ public class Posun : MonoBehaviour {
 	void Start () {
 	if (MoveOnStart)
 	{
-	StartCoroutine(pauza(0)) ;
+	StartCoroutine(pauzaVysun(0)) ;
 	}
 		// An axis that does not move takes its start value from the current position.
 		if (!XAxeMove)
@@ -44,7 +44,7 @@ public class Posun : MonoBehaviour {
 	
 		
 		
-		IEnumerator pauza(float p) {
+		IEnumerator pauzaVysun(float p) {
 		// StavPosunu keeps an object from being counted twice while a slide is already pending or
 		// running.
 		if (StavPosunu == 0 && cakajuce == 0)
@@ -68,7 +68,7 @@ public class Posun : MonoBehaviour {
 			}
 		}
 		
-			IEnumerator pauza2(float p) {
+			IEnumerator pauzaZasun(float p) {
 				if (StavPosunu == 0 && cakajuce == 0)
 		{
 		Main.Posuvanie += 1;
@@ -95,7 +95,7 @@ public class Posun : MonoBehaviour {
 		// stays 0, so the finish check below never decrements either.
 		if (p != 0)
 		{
-		StartCoroutine(pauza(p)) ;
+		StartCoroutine(pauzaVysun(p)) ;
 		}
 		else
 		{
@@ -108,7 +108,7 @@ public class Posun : MonoBehaviour {
 		{
 		if (p != 0)
 		{
-		StartCoroutine(pauza2(p)) ;
+		StartCoroutine(pauzaZasun(p)) ;
 		}
 		else
 		{
